@@ -19,8 +19,7 @@ namespace alvoVan
         public void velranexUSBHID_Init(uint PID, uint VID, uint NBytes)
         {           
 
-            HIDClass.MCHPHIDClass.USBHIDClassInit(PID, VID, NBytes);
-            return;
+            MCHPHIDClass.USBHIDClassInit(PID, VID, NBytes);
         }
 
         public   byte[] velranexUSBHID_Read(byte[] inbound) 
@@ -41,7 +40,6 @@ namespace alvoVan
 
             if (sucess == true)
             {
-                buffer = (IntPtr)ptr;
                 // inbound must hold at least 64 bytes or Marshal.Copy throws, leaking the buffer.
                 Marshal.Copy(buffer, inbound, 0, 64); //Copy the unmanaged array into a managed one
 
