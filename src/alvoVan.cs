@@ -38,7 +38,7 @@ namespace alvoVan
             byte* ptr = (byte*)buffer.ToPointer();
             sucess = MCHPHIDClass.USBHIDReadReport(ptr);
 
-            if (sucess == true)
+            if (sucess)
             {
                 // inbound must hold at least 64 bytes or Marshal.Copy throws, leaking the buffer.
                 Marshal.Copy(buffer, inbound, 0, 64); //Copy the unmanaged array into a managed one
@@ -81,7 +81,7 @@ namespace alvoVan
 
         public bool velranexUSBHID_Status()
         {
-            if (MCHPHIDClass.USBHIDIsConnected() == true)
+            if (MCHPHIDClass.USBHIDIsConnected())
             {
                 return true;
             }
